@@ -1,0 +1,6 @@
+using UnityEngine;
+
+
+// Component wrapper for scripting without namespace references and code instrumentation for stripping
+public class DS_SkinnedDecalProjectorGroup : Edelweiss.DecalSystem.SkinnedDecalProjectorGroup {
+}

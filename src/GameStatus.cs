@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class GameStatus : MonoBehaviour {
+	
+	public GameplayUIController _GamePlayUI;
+	
+	public bool isreached=false;
+	
+	public int Enemies;
+	
+	
+	
+	void Start () {
+		
+		_GamePlayUI=GameObject.FindGameObjectWithTag("GameController").GetComponent<GameplayUIController>();
+		
+	}
+	
+	
+	void Update () {
+		
+		
+		// Checked every frame. LevelUP or LevelFail is sent again on each frame while its
+		// condition holds.
+		Enemies=GameObject.FindGameObjectsWithTag("Enemy").Length;
+		
+		if(isreached==false && Enemies==0)
+		{
+			/// Level UP
+			
+			_GamePlayUI.SendMessage("LevelUP",SendMessageOptions.DontRequireReceiver);
+		}
+		
+		else if(isreached==true && Enemies >0)
+		{
+			/// level Fail
+			
+			_GamePlayUI.SendMessage("LevelFail",SendMessageOptions.DontRequireReceiver);
+		}
+		
+	}
+	
+	
+	
+	void OnCollisionEnter(Collision other)
+	
+	{
+		
+		Debug.Log(other.gameObject.name);
+		
+		// Nothing resets isreached, so once an enemy arrives, the level fails while any enemy
+		// remains.
+		if(other.gameObject.tag=="Enemy")
+		{
+			
+			isreached=true;
+		}
+		
+	}
+}
