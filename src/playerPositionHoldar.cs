@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Holds PalyerPositions. Start and Update do nothing.
 /// </summary>
-public class GameControlller : MonoBehaviour {
+public class playerPositionHoldar : MonoBehaviour {
 	public GameObject[] PalyerPositions;
+	public bool Next_Level;
 
 	// Use this for initialization
 	void Start () {
