@@ -119,6 +119,22 @@ public class LevelManager : MonoBehaviour
         UIEventListener.Get(Button_L4M4).onClick += myclick;
         UIEventListener.Get(Button_L4M5).onClick += myclick;
 
+        // A first run has no unlock progress yet, so only level 1 is open. Each lock shows until
+        // gameplay unlocks its level.
+        if (PlayerPrefs.GetInt("LeveltoUnlock") == 0)
+        {
+            PlayerPrefs.SetInt("LeveltoUnlock", 1);
+        }
+        Locklevel_2.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 2);
+        Locklevel_3.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 3);
+        Locklevel_4.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 4);
+        Locklevel_5.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 5);
+        Locklevel_6.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 6);
+        Locklevel_7.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 7);
+        Locklevel_8.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 8);
+        Locklevel_9.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 9);
+        Locklevel_10.SetActive(PlayerPrefs.GetInt("LeveltoUnlock") < 10);
+
     }
 
     /// <summary>
@@ -127,10 +143,75 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     public void myclick(GameObject btn)
     {
+        // A locked level's button does nothing. Levels 1-4 open their mission panel, and each
+        // mission button starts its level; levels 5-10 start at once.
+        int unlocked = PlayerPrefs.GetInt("LeveltoUnlock");
 
+        if (btn.gameObject.name == Buttonlevel_1.name)
+        {
+            MissionPanel_L1.SetActive(true);
+        }
+        else if (btn.gameObject.name == Buttonlevel_2.name && unlocked >= 2)
+        {
+            MissionPanel_L2.SetActive(true);
+        }
+        else if (btn.gameObject.name == Buttonlevel_3.name && unlocked >= 3)
+        {
+            MissionPanel_L3.SetActive(true);
+        }
+        else if (btn.gameObject.name == Buttonlevel_4.name && unlocked >= 4)
+        {
+            MissionPanel_L4.SetActive(true);
+        }
+        else if (btn.gameObject.name == Buttonlevel_5.name && unlocked >= 5)
+        {
+            StartLevel(5);
+        }
+        else if (btn.gameObject.name == Buttonlevel_6.name && unlocked >= 6)
+        {
+            StartLevel(6);
+        }
+        else if (btn.gameObject.name == Buttonlevel_7.name && unlocked >= 7)
+        {
+            StartLevel(7);
+        }
+        else if (btn.gameObject.name == Buttonlevel_8.name && unlocked >= 8)
+        {
+            StartLevel(8);
+        }
+        else if (btn.gameObject.name == Buttonlevel_9.name && unlocked >= 9)
+        {
+            StartLevel(9);
+        }
+        else if (btn.gameObject.name == Buttonlevel_10.name && unlocked >= 10)
+        {
+            StartLevel(10);
+        }
+        else if (btn.gameObject.name == Button_L1M1.name || btn.gameObject.name == Button_L1M2.name || btn.gameObject.name == Button_L1M3.name || btn.gameObject.name == Button_L1M4.name || btn.gameObject.name == Button_L1M5.name)
+        {
+            StartLevel(1);
+        }
+        else if (btn.gameObject.name == Button_L2M1.name || btn.gameObject.name == Button_L2M2.name || btn.gameObject.name == Button_L2M3.name || btn.gameObject.name == Button_L2M4.name || btn.gameObject.name == Button_L2M5.name)
+        {
+            StartLevel(2);
+        }
+        else if (btn.gameObject.name == Button_L3M1.name || btn.gameObject.name == Button_L3M2.name || btn.gameObject.name == Button_L3M3.name || btn.gameObject.name == Button_L3M4.name || btn.gameObject.name == Button_L3M5.name)
+        {
+            StartLevel(3);
+        }
+        else if (btn.gameObject.name == Button_L4M1.name || btn.gameObject.name == Button_L4M2.name || btn.gameObject.name == Button_L4M3.name || btn.gameObject.name == Button_L4M4.name || btn.gameObject.name == Button_L4M5.name)
+        {
+            StartLevel(4);
+        }
+    }
 
-
-
+    /// <summary>
+    /// Stores the chosen level for the gameplay scene, then loads it.
+    /// </summary>
+    void StartLevel(int level)
+    {
+        PlayerPrefs.SetInt("LevelNumber", level);
+        Application.LoadLevel(1);
     }
 
     // Update is called once per frame

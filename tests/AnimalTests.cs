@@ -21,37 +21,35 @@ public class AnimalTests : EngineTest
 	[Fact]
 	public void CrocodileWaitsThenRunsToItsPreyAndBites()
 	{
-		GameObject prey = new GameObject("Prey");
-		prey.transform.position = PreyAt;
-		CrocodileAI crocodile = Objects.Animal<CrocodileAI>(new Vector3(), new Vector3(0f, 0f, 16.5f), prey);
+		GameObject prey = Scenes.Place("Prey", PreyAt);
+		CrocodileAI crocodile = Scenes.Animal<CrocodileAI>(new Vector3(), new Vector3(0f, 0f, 16.5f), prey);
 		crocodile.DelayDuration = 1f;
 
-		Frames(0.9f);
+		Scenes.Frames(0.9f);
 		Assert.Equal(0f, crocodile.transform.position.z);
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.True(crocodile.transform.position.z > 0f);
 		Assert.True(AnimationOf(crocodile).IsPlaying("run"));
 		Assert.Equal(CrocodileAI.LionStae.Running, crocodile.LionLifetstate);
 
 		FramesUntil(() => crocodile.Attack);
 		Assert.True(Vector3.Distance(crocodile.transform.position, PreyAt) <= 3.8f);
-		Frames(1f);
+		Scenes.Frames(1f);
 		Assert.True(AnimationOf(crocodile).IsPlaying("biteHigh"));
-		Frames(2f);
+		Scenes.Frames(2f);
 		Assert.True(AnimationOf(crocodile).IsPlaying("biteLow"));
 	}
 
 	[Fact]
 	public void CrocodileWithACompanionWaitsForItsDeath()
 	{
-		GameObject prey = new GameObject("Prey");
-		prey.transform.position = PreyAt;
-		CrocodileAI first = Objects.Animal<CrocodileAI>(new Vector3(), new Vector3(0f, 0f, 10f), prey);
-		CrocodileAI second = Objects.Animal<CrocodileAI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
+		GameObject prey = Scenes.Place("Prey", PreyAt);
+		CrocodileAI first = Scenes.Animal<CrocodileAI>(new Vector3(), new Vector3(0f, 0f, 10f), prey);
+		CrocodileAI second = Scenes.Animal<CrocodileAI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
 		second.Lions = new GameObject[] { first.gameObject };
 		second.WaitforotherLion = 1f;
 
-		Frames(1f);
+		Scenes.Frames(1f);
 		Assert.True(first.transform.position.z > 0f);
 		Assert.Equal(0f, second.transform.position.z);
 
@@ -63,9 +61,9 @@ public class AnimalTests : EngineTest
 		Assert.True(first.head.GetComponent<Rigidbody>().isKinematic);
 		Assert.Equal(CrocodileAI.LionStae.Dead, first.LionLifetstate);
 
-		Frames(0.8f);
+		Scenes.Frames(0.8f);
 		Assert.Equal(0f, second.transform.position.z);
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.True(second.transform.position.z > 0f);
 		Assert.Equal(fell, first.transform.position);
 	}
@@ -73,36 +71,34 @@ public class AnimalTests : EngineTest
 	[Fact]
 	public void RhinoWaitsThenRunsToItsPreyAndAttacks()
 	{
-		GameObject prey = new GameObject("Prey");
-		prey.transform.position = PreyAt;
-		Rehino_AI rhino = Objects.Animal<Rehino_AI>(new Vector3(), new Vector3(0f, 0f, 18f), prey);
+		GameObject prey = Scenes.Place("Prey", PreyAt);
+		Rehino_AI rhino = Scenes.Animal<Rehino_AI>(new Vector3(), new Vector3(0f, 0f, 18f), prey);
 		rhino.DelayDuration = 1f;
 
-		Frames(0.9f);
+		Scenes.Frames(0.9f);
 		Assert.Equal(0f, rhino.transform.position.z);
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.True(AnimationOf(rhino).IsPlaying("run"));
 		Assert.Equal(Rehino_AI.LionStae.Running, rhino.LionLifetstate);
 
 		FramesUntil(() => rhino.Attack);
 		Assert.True(Vector3.Distance(rhino.transform.position, PreyAt) <= 3.1f);
-		Frames(1f);
+		Scenes.Frames(1f);
 		Assert.True(AnimationOf(rhino).IsPlaying("simpleAttack"));
-		Frames(1.9f);
+		Scenes.Frames(1.9f);
 		Assert.True(AnimationOf(rhino).IsPlaying("idleEat"));
 	}
 
 	[Fact]
 	public void RhinoWithACompanionWaitsForItsDeath()
 	{
-		GameObject prey = new GameObject("Prey");
-		prey.transform.position = PreyAt;
-		Rehino_AI first = Objects.Animal<Rehino_AI>(new Vector3(), new Vector3(0f, 0f, 10f), prey);
-		Rehino_AI second = Objects.Animal<Rehino_AI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
+		GameObject prey = Scenes.Place("Prey", PreyAt);
+		Rehino_AI first = Scenes.Animal<Rehino_AI>(new Vector3(), new Vector3(0f, 0f, 10f), prey);
+		Rehino_AI second = Scenes.Animal<Rehino_AI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
 		second.Lions = new GameObject[] { first.gameObject };
 		second.WaitforotherLion = 1f;
 
-		Frames(1f);
+		Scenes.Frames(1f);
 		Assert.Equal(0f, second.transform.position.z);
 
 		first.GetComponent<DamageManager>().dead = true;
@@ -112,9 +108,9 @@ public class AnimalTests : EngineTest
 		Assert.True(first.head.GetComponent<Rigidbody>().isKinematic);
 		Assert.Equal(Rehino_AI.LionStae.Dead, first.LionLifetstate);
 
-		Frames(0.8f);
+		Scenes.Frames(0.8f);
 		Assert.Equal(0f, second.transform.position.z);
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.True(second.transform.position.z > 0f);
 	}
 
@@ -122,13 +118,13 @@ public class AnimalTests : EngineTest
 	public void CivilianDiesOrSitsOnceWhenThePredatorComesNear()
 	{
 		GameObject predator = new GameObject("Predator");
-		CivilianDieHealth dying = Objects.Civilian(new Vector3(0f, 0f, 10f), predator.transform, "Die");
-		CivilianDieHealth crying = Objects.Civilian(new Vector3(0f, 0f, 20f), predator.transform, "Sit");
-		CivilianDieHealth silent = Objects.Civilian(new Vector3(0f, 0f, 30f), predator.transform, "Sit");
+		CivilianDieHealth dying = Scenes.MakeCivilian(Scenes.Place("Civilian", new Vector3(0f, 0f, 10f)), predator.transform, "Die");
+		CivilianDieHealth crying = Scenes.MakeCivilian(Scenes.Place("Civilian", new Vector3(0f, 0f, 20f)), predator.transform, "Sit");
+		CivilianDieHealth silent = Scenes.MakeCivilian(Scenes.Place("Civilian", new Vector3(0f, 0f, 30f)), predator.transform, "Sit");
 		AudioSource dyingAudio = dying.GetComponent<AudioSource>();
 		AudioSource cryingAudio = crying.GetComponent<AudioSource>();
 
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.False(dying.dead);
 
 		predator.transform.position = new Vector3(0f, 0f, 5.6f);
@@ -138,9 +134,9 @@ public class AnimalTests : EngineTest
 		Assert.Equal(WrapMode.ClampForever, dying.animation["death01"].wrapMode);
 		Assert.Same(dying.Femail_DeathSoundClip, dyingAudio.clip);
 		Assert.True(dyingAudio.isPlaying);
-		Frames(0.8f);
+		Scenes.Frames(0.8f);
 		Assert.False(dying.BloodTexture.activeSelf);
-		Frames(0.3f);
+		Scenes.Frames(0.3f);
 		Assert.True(dying.BloodTexture.activeSelf);
 
 		predator.transform.position = new Vector3(0f, 0f, 16f);
@@ -149,7 +145,7 @@ public class AnimalTests : EngineTest
 		Assert.Same(crying._CrySoundClip, cryingAudio.clip);
 		Assert.True(cryingAudio.isPlaying);
 		cryingAudio.Stop();
-		Frames(0.5f);
+		Scenes.Frames(0.5f);
 		Assert.False(cryingAudio.isPlaying);
 
 		PlayerPrefs.SetInt("Sound", 1);

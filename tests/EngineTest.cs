@@ -18,10 +18,4 @@ public abstract class EngineTest
 		Time.timeScale = 1f;
 		Console.SetError(Log);
 	}
-
-	protected static void Frames(float seconds, float step = 0.1f)
-	{
-		for (float t = 0f; t < seconds - 0.001f; t += step)
-			EngineLoop.Frame(step);
-	}
 }
