@@ -219,9 +219,9 @@ public class GameplayUIController : MonoBehaviour
         }
 
 
-        // Music plays only while "Music" is 0 and time runs; it stops when "Music" is 1, when
+        // Music plays only while "Music" and "Sound" are 0 and time runs; it stops when "Music" is 1, when
         // paused, or when "Sound" is 1.
-        if (PlayerPrefs.GetInt("Music") == 0 && Time.timeScale > 0)
+        if (PlayerPrefs.GetInt("Music") == 0 && Time.timeScale > 0 && PlayerPrefs.GetInt("Sound") == 0)
         {
             if (MainMenuMusic.isPlaying == false)
             {
