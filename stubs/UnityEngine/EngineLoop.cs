@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		static bool Runs(MonoBehaviour script)
 		{
-			return script.enabled && script.gameObject.activeSelf && objects.Contains(script.gameObject);
+			return script.enabled && script.gameObject.activeSelf;
 		}
 
 		internal static void Schedule(MonoBehaviour target, string methodName, float time, float repeatRate)
@@ -139,7 +139,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; internal set; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{

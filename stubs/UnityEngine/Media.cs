@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
+	public enum WrapMode { Once = 1, ClampForever = 8 }
 
 	public sealed class AnimationState
 	{
