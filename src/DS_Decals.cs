@@ -6,7 +6,6 @@ public class DS_Decals : Edelweiss.DecalSystem.Decals {
    /// Adds the wrapper renderer so created renderers are DS_DecalsMeshRenderer components.
    /// </summary>
    protected override Edelweiss.DecalSystem.DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject( GameObject a_GameObject ) {
-      var dmr = a_GameObject.AddComponent<DS_DecalsMeshRenderer>( );
-      return dmr;
+      return a_GameObject.AddComponent<DS_DecalsMeshRenderer>( );
    }
 }

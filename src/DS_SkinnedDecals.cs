@@ -7,7 +7,6 @@ public class DS_SkinnedDecals : Edelweiss.DecalSystem.SkinnedDecals {
    /// Adds the wrapper renderer so created renderers are DS_SkinnedDecalsMeshRenderer components.
    /// </summary>
    protected override Edelweiss.DecalSystem.SkinnedDecalsMeshRenderer AddSkinnedDecalsMeshRendererComponentToGameObject( GameObject a_GameObject ) {
-      var sdmr = a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>( );
-      return sdmr;
+      return a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>( );
    }
 }

@@ -249,8 +249,7 @@ public class GameplayUIController : MonoBehaviour
 
 
            //foe the Zoom Slider For Gun
-        float _SliderValue = ScrollValue.value * 10;
-        int Index = (int)_SliderValue;
+        int Index = (int)(ScrollValue.value * 10);
 
         if(Index>6)
         {

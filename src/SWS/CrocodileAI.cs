@@ -112,14 +112,12 @@ namespace SWS
 				foreach(GameObject loin in Lions)
 				{
 					
-					CrocodileAI _Other=loin.GetComponent<CrocodileAI>();
-					
 					
 				
 					// Each entry needs a CrocodileAI. This runs once per entry each frame, so a
 					// living entry later in the array pauses the spline again after a dead one
 					// resumed it.
-					if(_Other.LionLifetstate==LionStae.Dead)
+					if(loin.GetComponent<CrocodileAI>().LionLifetstate==LionStae.Dead)
 					{
 						
 						if(wait==false)

@@ -71,8 +71,7 @@ public class Rehino_AI : MonoBehaviour
         {
             foreach (GameObject myOpponent in Lions)
             {
-                var controller = myOpponent.GetComponents<Rehino_AI>();
-                foreach (Rehino_AI script in controller)
+                foreach (Rehino_AI script in myOpponent.GetComponents<Rehino_AI>())
                 {
                     // Runs for each companion script every frame, and any companion not yet Dead
                     // pauses the spline in the else branch.
