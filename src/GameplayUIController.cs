@@ -7,7 +7,7 @@ public class GameplayUIController : MonoBehaviour
     int EnemiesLeft;
 
     //TheMusicController
-    private AudioSource MainMenuMusic;
+    private AudioSource BackgroundMusic;
 
     //UiButton
     public GameObject ShootButton;
@@ -87,13 +87,13 @@ public class GameplayUIController : MonoBehaviour
     //RainEffect
     public GameObject Raineffect;
 
-    int TotalEnimies;
+    int TotalEnemies;
     int RemainingEnemies;
 
     public UILabel _TotalEnemies;
     public UILabel _RemianingEnemies;
 
-    bool totalEnemies;
+    bool totalEnemiesCounted;
 
     //QuitGameWindow
     public GameObject QuitWindow;
@@ -111,7 +111,7 @@ public class GameplayUIController : MonoBehaviour
 
         _GameManagerScript = GameManager.GetComponent<playerPositionHoldar>();
 
-        MainMenuMusic = gameObject.GetComponent<AudioSource>();
+        BackgroundMusic = gameObject.GetComponent<AudioSource>();
 
         LevelNumber = PlayerPrefs.GetInt("LevelNumber");
 
@@ -192,10 +192,10 @@ public class GameplayUIController : MonoBehaviour
 
         // The total is taken once, on the first Update rather than in Start, so the count sees
         // every object tagged "Enemy" that exists by then.
-        if(totalEnemies==false)
+        if(totalEnemiesCounted==false)
         {
-            totalEnemies = true;
-            TotalEnimies = GameObject.FindGameObjectsWithTag("Enemy").Length;
+            totalEnemiesCounted = true;
+            TotalEnemies = GameObject.FindGameObjectsWithTag("Enemy").Length;
         }
 
         // RemainingEnemies is recounted every frame but the label below shows EnemiesLeft, which
@@ -203,7 +203,7 @@ public class GameplayUIController : MonoBehaviour
         RemainingEnemies  =  GameObject.FindGameObjectsWithTag("Enemy").Length;
 
     
-        _TotalEnemies.text = "" + TotalEnimies;
+        _TotalEnemies.text = "" + TotalEnemies;
         _RemianingEnemies.text = "" + EnemiesLeft;
 
         if (Time.timeScale > 0)
@@ -223,17 +223,17 @@ public class GameplayUIController : MonoBehaviour
         // paused, or when "Sound" is 1.
         if (PlayerPrefs.GetInt("Music") == 0 && Time.timeScale > 0 && PlayerPrefs.GetInt("Sound") == 0)
         {
-            if (MainMenuMusic.isPlaying == false)
+            if (BackgroundMusic.isPlaying == false)
             {
-                MainMenuMusic.Play();
+                BackgroundMusic.Play();
 
             }
         }
         else if (PlayerPrefs.GetInt("Music") == 1 || Time.timeScale <= 0 || PlayerPrefs.GetInt("Sound") == 1)
         {
-            if (MainMenuMusic.isPlaying == true)
+            if (BackgroundMusic.isPlaying == true)
             {
-                MainMenuMusic.Stop();
+                BackgroundMusic.Stop();
             }
         }
 

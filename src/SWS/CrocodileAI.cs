@@ -10,10 +10,10 @@ namespace SWS
 		
 		private splineMove _SplineMoveScript;
 		
-		private MoveAnimator _AnimtorMove;
+		private MoveAnimator _AnimatorMove;
 
 		
-		private Animation _LionAnimtion;
+		private Animation _LionAnimation;
 	
 		private DamageManager _HealthScript;
 		
@@ -46,7 +46,7 @@ namespace SWS
 		
 		public GameObject looKAtTarget;
 		
-		bool rotae=false;
+		bool rotate=false;
 		
 		public float DelayDuration;
 		
@@ -71,9 +71,9 @@ namespace SWS
 			
 			_SplineMoveScript= this.gameObject.GetComponent<splineMove>();
 			
-			_AnimtorMove=this.gameObject.GetComponent<MoveAnimator>();
+			_AnimatorMove=this.gameObject.GetComponent<MoveAnimator>();
 			
-			_LionAnimtion= this.gameObject.GetComponent<Animation>();
+			_LionAnimation= this.gameObject.GetComponent<Animation>();
 			
 			_HealthScript=this.gameObject.GetComponent<DamageManager>();
 			
@@ -86,9 +86,9 @@ namespace SWS
 		{
 			
 			
-			if(rotae==true)
+			if(rotate==true)
 			{
-				rotae=false;
+				rotate=false;
 			}
 			
 		
@@ -109,7 +109,7 @@ namespace SWS
 				
 			{
 				
-				foreach(GameObject loin in Lions)
+				foreach(GameObject lion in Lions)
 				{
 					
 					
@@ -117,7 +117,7 @@ namespace SWS
 					// Each entry needs a CrocodileAI. This runs once per entry each frame, so a
 					// living entry later in the array pauses the spline again after a dead one
 					// resumed it.
-					if(loin.GetComponent<CrocodileAI>().LionLifetstate==LionStae.Dead)
+					if(lion.GetComponent<CrocodileAI>().LionLifetstate==LionStae.Dead)
 					{
 						
 						if(wait==false)
@@ -144,21 +144,21 @@ namespace SWS
 						
 						// Animations switch only when Time.timeScale is exactly 1. When
 						// MoveAnimator speed is zero, biteLow plays instead of run.
-						if(Distance>3.1f && Time.timeScale==1 && _AnimtorMove.speed!=0 && _HealthScript.dead==false)
+						if(Distance>3.1f && Time.timeScale==1 && _AnimatorMove.speed!=0 && _HealthScript.dead==false)
 						{
 							
 							
-							_LionAnimtion.Play("run");
+							_LionAnimation.Play("run");
 							
 							LionLifetstate=LionStae.Running;
 							
 						}
 						
-						else if(Distance>3.1f && Time.timeScale==1 && _AnimtorMove.speed==0 && _HealthScript.dead==false && Attack==false)
+						else if(Distance>3.1f && Time.timeScale==1 && _AnimatorMove.speed==0 && _HealthScript.dead==false && Attack==false)
 						{
 							
 							
-							_LionAnimtion.Play("biteLow");
+							_LionAnimation.Play("biteLow");
 							
 							
 						}
@@ -188,8 +188,8 @@ namespace SWS
 							_SplineMoveScript.Stop();
 							LionLifetstate=LionStae.Dead;
 							
-							_LionAnimtion.Play("death");
-							_LionAnimtion["death"].wrapMode=WrapMode.ClampForever;
+							_LionAnimation.Play("death");
+							_LionAnimation["death"].wrapMode=WrapMode.ClampForever;
 							head.GetComponent<Rigidbody>().isKinematic=true;
 							
 						}
@@ -235,20 +235,20 @@ namespace SWS
 				}
 				
 				
-				if(Distance>3.8f && Time.timeScale==1 && _AnimtorMove.speed!=0 && _HealthScript.dead==false)
+				if(Distance>3.8f && Time.timeScale==1 && _AnimatorMove.speed!=0 && _HealthScript.dead==false)
 				{
 					
 					
-					_LionAnimtion.Play("run");
+					_LionAnimation.Play("run");
 					
 					LionLifetstate=LionStae.Running;
 					
 				}
-				else if(Distance>3.8f && Time.timeScale==1 && _AnimtorMove.speed==0 && _HealthScript.dead==false && Attack==false)
+				else if(Distance>3.8f && Time.timeScale==1 && _AnimatorMove.speed==0 && _HealthScript.dead==false && Attack==false)
 				{
 					
 					
-					_LionAnimtion.Play("biteHigh");
+					_LionAnimation.Play("biteHigh");
 					
 					
 				}
@@ -277,8 +277,8 @@ namespace SWS
 					_SplineMoveScript.Stop();
 					LionLifetstate=LionStae.Dead;
 					
-					_LionAnimtion.Play("death");
-					_LionAnimtion["death"].wrapMode=WrapMode.ClampForever;
+					_LionAnimation.Play("death");
+					_LionAnimation["death"].wrapMode=WrapMode.ClampForever;
 					head.GetComponent<Rigidbody>().isKinematic=true;
 					
 				}
@@ -306,7 +306,7 @@ namespace SWS
 			if(attack>0)
 			{
 				
-				_LionAnimtion.Play("biteHigh");
+				_LionAnimation.Play("biteHigh");
 				
 				attack --;
 				
@@ -325,10 +325,10 @@ namespace SWS
 		{
 			if(eat>0)
 			{
-				rotae=true;
+				rotate=true;
 				CancelInvoke("JumpAttack");
 				
-				_LionAnimtion.Play("biteLow");
+				_LionAnimation.Play("biteLow");
 				
 				eat --;
 				
@@ -351,7 +351,7 @@ namespace SWS
 			
 			CancelInvoke("JumpAttack");
 			
-			_LionAnimtion.Play("biteLow");
+			_LionAnimation.Play("biteLow");
 			
 		}
 		

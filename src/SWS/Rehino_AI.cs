@@ -10,8 +10,8 @@ public class Rehino_AI : MonoBehaviour
 {
 
     splineMove _SplineMoveScript;
-    MoveAnimator _AnimtorMove;
-    Animation _LionAnimtion;
+    MoveAnimator _AnimatorMove;
+    Animation _LionAnimation;
     DamageManager _HealthScript;
 
     public GameObject[] Lions;
@@ -25,7 +25,7 @@ public class Rehino_AI : MonoBehaviour
     public GameObject _CivilPrey;
 
     public GameObject looKAtTarget;
-    bool rotae;
+    bool rotate;
     public float DelayDuration;
 
     public float WaitforotherLion;
@@ -48,8 +48,8 @@ public class Rehino_AI : MonoBehaviour
     void Start()
     {
         _SplineMoveScript = this.gameObject.GetComponent<splineMove>();
-        _AnimtorMove = this.gameObject.GetComponent<MoveAnimator>();
-        _LionAnimtion = this.gameObject.GetComponent<Animation>();
+        _AnimatorMove = this.gameObject.GetComponent<MoveAnimator>();
+        _LionAnimation = this.gameObject.GetComponent<Animation>();
         _HealthScript = this.gameObject.GetComponent<DamageManager>();
         // Starts paused, and Update resumes the spline only once the wait condition holds.
         _SplineMoveScript.Pause();
@@ -57,9 +57,9 @@ public class Rehino_AI : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (rotae)
+        if (rotate)
         {
-            rotae = false;
+            rotate = false;
         }
     }
     int attack=1;
@@ -91,15 +91,15 @@ public class Rehino_AI : MonoBehaviour
                     Debug.Log("player distance=="+distance);
                         // Clips change only at timeScale exactly 1, so a paused or slowed game
                         // keeps the current clip.
-                        if (distance > 3.1f && Time.timeScale == 1 && _AnimtorMove.speed != 0 && !_HealthScript.dead)
+                        if (distance > 3.1f && Time.timeScale == 1 && _AnimatorMove.speed != 0 && !_HealthScript.dead)
                         {
-                            _LionAnimtion.Play("run");
+                            _LionAnimation.Play("run");
                             LionLifetstate = LionStae.Running;
                         }
 
-                        else if (distance > 3.1f && Time.timeScale == 1 && _AnimtorMove.speed == 0 && !_HealthScript.dead && !Attack)
+                        else if (distance > 3.1f && Time.timeScale == 1 && _AnimatorMove.speed == 0 && !_HealthScript.dead && !Attack)
                         {
-                            _LionAnimtion.Play("idleEat");
+                            _LionAnimation.Play("idleEat");
                         }
 
                         else if (distance <= 3.1f && Time.timeScale == 1 && !_HealthScript.dead)
@@ -126,8 +126,8 @@ public class Rehino_AI : MonoBehaviour
                                 dead = true;
                                 _SplineMoveScript.Stop();
                                 LionLifetstate = LionStae.Dead;
-                                _LionAnimtion.Play("death");
-                                _LionAnimtion["death"].wrapMode = WrapMode.Once;
+                                _LionAnimation.Play("death");
+                                _LionAnimation["death"].wrapMode = WrapMode.Once;
                                 head.GetComponent<Rigidbody>().isKinematic = true;
                             }
 
@@ -155,15 +155,15 @@ public class Rehino_AI : MonoBehaviour
             if (DelayDuration<=0 && Time.timeScale > 0 && !_HealthScript.dead && !Attack) _SplineMoveScript.Resume();
             else if (DelayDuration>0) _SplineMoveScript.Pause();
             float distance = Vector3.Distance(this.transform.position, _CivilPrey.transform.position);
-            if (distance > 3.1f && Time.timeScale == 1 && _AnimtorMove.speed != 0 && !_HealthScript.dead)
+            if (distance > 3.1f && Time.timeScale == 1 && _AnimatorMove.speed != 0 && !_HealthScript.dead)
             {
-                _LionAnimtion.Play("run");
+                _LionAnimation.Play("run");
                 LionLifetstate = LionStae.Running;
             }
 
-            else if (distance > 3.1f && Time.timeScale == 1 && _AnimtorMove.speed == 0 && !_HealthScript.dead && !Attack)
+            else if (distance > 3.1f && Time.timeScale == 1 && _AnimatorMove.speed == 0 && !_HealthScript.dead && !Attack)
             {
-                _LionAnimtion.Play("idleEat");
+                _LionAnimation.Play("idleEat");
             }
 
             else if (distance <= 3.1f && Time.timeScale == 1 && !_HealthScript.dead)
@@ -186,8 +186,8 @@ public class Rehino_AI : MonoBehaviour
                     dead = true;
                     _SplineMoveScript.Stop();
                     LionLifetstate = LionStae.Dead;
-                    _LionAnimtion.Play("death");
-                    _LionAnimtion["death"].wrapMode = WrapMode.Once;
+                    _LionAnimation.Play("death");
+                    _LionAnimation["death"].wrapMode = WrapMode.Once;
                     head.GetComponent<Rigidbody>().isKinematic = true;
                 }
             }
@@ -211,7 +211,7 @@ public class Rehino_AI : MonoBehaviour
     {
         if (attack > 0)
         {
-            _LionAnimtion.Play("simpleAttack");
+            _LionAnimation.Play("simpleAttack");
             attack--;
            
 
@@ -232,9 +232,9 @@ public class Rehino_AI : MonoBehaviour
  
         if (eat > 0)
         {
-            rotae = true;
+            rotate = true;
             CancelInvoke("JumpAttack");
-            _LionAnimtion.Play("idleEat");
+            _LionAnimation.Play("idleEat");
             eat--;
         }
         else
@@ -248,7 +248,7 @@ public class Rehino_AI : MonoBehaviour
     public void Raor()
     {
         CancelInvoke("JumpAttack");
-        _LionAnimtion.Play("idleEat");
+        _LionAnimation.Play("idleEat");
     }
     public void RunNow()
     {
