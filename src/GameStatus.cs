@@ -20,8 +20,8 @@ public class GameStatus : MonoBehaviour {
 	void Update () {
 		
 		
-		// Checked every frame. LevelUP or LevelFail is sent again on each frame while its
-		// condition holds.
+		// Checked every frame until LevelUP or LevelFail is sent; sending either disables this
+		// script, so the level ends once.
 		Enemies=GameObject.FindGameObjectsWithTag("Enemy").Length;
 		
 		if(isreached==false && Enemies==0)
@@ -29,6 +29,7 @@ public class GameStatus : MonoBehaviour {
 			/// Level UP
 			
 			_GamePlayUI.SendMessage("LevelUP",SendMessageOptions.DontRequireReceiver);
+			enabled=false;
 		}
 		
 		else if(isreached==true && Enemies >0)
@@ -36,6 +37,7 @@ public class GameStatus : MonoBehaviour {
 			/// level Fail
 			
 			_GamePlayUI.SendMessage("LevelFail",SendMessageOptions.DontRequireReceiver);
+			enabled=false;
 		}
 		
 	}

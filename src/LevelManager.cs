@@ -105,14 +105,6 @@ public class LevelManager : MonoBehaviour
         UIEventListener.Get(Button_L3M5).onClick += myclick;
 
 
-        // Level 3 mission buttons are registered a second time, so each click on them calls
-        // myclick twice.
-        UIEventListener.Get(Button_L3M1).onClick += myclick;
-        UIEventListener.Get(Button_L3M2).onClick += myclick;
-        UIEventListener.Get(Button_L3M3).onClick += myclick;
-        UIEventListener.Get(Button_L3M4).onClick += myclick;
-        UIEventListener.Get(Button_L3M5).onClick += myclick;
-
         UIEventListener.Get(Button_L4M1).onClick += myclick;
         UIEventListener.Get(Button_L4M2).onClick += myclick;
         UIEventListener.Get(Button_L4M3).onClick += myclick;

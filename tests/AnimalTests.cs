@@ -38,6 +38,9 @@ public class AnimalTests : EngineTest
 		Assert.True(AnimationOf(crocodile).IsPlaying("biteHigh"));
 		Scenes.Frames(2f);
 		Assert.True(AnimationOf(crocodile).IsPlaying("biteLow"));
+		crocodile.GetComponent<DamageManager>().dead = true;
+		Scenes.Frames(2f);
+		Assert.True(AnimationOf(crocodile).IsPlaying("death"));
 	}
 
 	[Fact]
@@ -48,10 +51,16 @@ public class AnimalTests : EngineTest
 		CrocodileAI second = Scenes.Animal<CrocodileAI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
 		second.Lions = new GameObject[] { first.gameObject };
 		second.WaitforotherLion = 1f;
+		CrocodileAI shot = Scenes.Animal<CrocodileAI>(new Vector3(-5f, 0f, 0f), new Vector3(-5f, 0f, 10f), prey);
+		shot.Lions = second.Lions;
 
 		Scenes.Frames(1f);
 		Assert.True(first.transform.position.z > 0f);
 		Assert.Equal(0f, second.transform.position.z);
+		shot.GetComponent<DamageManager>().dead = true;
+		EngineLoop.Frame(0.1f);
+		Assert.True(AnimationOf(shot).IsPlaying("death"));
+		Assert.Equal(CrocodileAI.LionStae.Dead, shot.LionLifetstate);
 
 		first.GetComponent<DamageManager>().dead = true;
 		EngineLoop.Frame(0.1f);
@@ -66,6 +75,7 @@ public class AnimalTests : EngineTest
 		Scenes.Frames(0.5f);
 		Assert.True(second.transform.position.z > 0f);
 		Assert.Equal(fell, first.transform.position);
+		Assert.Equal(0f, shot.transform.position.z);
 	}
 
 	[Fact]
@@ -87,6 +97,9 @@ public class AnimalTests : EngineTest
 		Assert.True(AnimationOf(rhino).IsPlaying("simpleAttack"));
 		Scenes.Frames(1.9f);
 		Assert.True(AnimationOf(rhino).IsPlaying("idleEat"));
+		rhino.GetComponent<DamageManager>().dead = true;
+		Scenes.Frames(2f);
+		Assert.True(AnimationOf(rhino).IsPlaying("death"));
 	}
 
 	[Fact]
@@ -97,14 +110,20 @@ public class AnimalTests : EngineTest
 		Rehino_AI second = Scenes.Animal<Rehino_AI>(new Vector3(5f, 0f, 0f), new Vector3(5f, 0f, 10f), prey);
 		second.Lions = new GameObject[] { first.gameObject };
 		second.WaitforotherLion = 1f;
+		Rehino_AI shot = Scenes.Animal<Rehino_AI>(new Vector3(-5f, 0f, 0f), new Vector3(-5f, 0f, 10f), prey);
+		shot.Lions = second.Lions;
 
 		Scenes.Frames(1f);
 		Assert.Equal(0f, second.transform.position.z);
+		shot.GetComponent<DamageManager>().dead = true;
+		EngineLoop.Frame(0.1f);
+		Assert.True(AnimationOf(shot).IsPlaying("death"));
+		Assert.Equal(Rehino_AI.LionStae.Dead, shot.LionLifetstate);
 
 		first.GetComponent<DamageManager>().dead = true;
 		EngineLoop.Frame(0.1f);
 		Assert.True(AnimationOf(first).IsPlaying("death"));
-		Assert.Equal(WrapMode.Once, AnimationOf(first)["death"].wrapMode);
+		Assert.Equal(WrapMode.ClampForever, AnimationOf(first)["death"].wrapMode);
 		Assert.True(first.head.GetComponent<Rigidbody>().isKinematic);
 		Assert.Equal(Rehino_AI.LionStae.Dead, first.LionLifetstate);
 

@@ -153,6 +153,7 @@ public class GameplayTests : EngineTest
 		Assert.False(ui.levelFailPanel.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		AssertControls(ui, false);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log.ToString(), "This Code is Working"));
 
 		Scenes.Click(ui.Next_LevelUP);
 		AssertReloaded(ui, 1);
@@ -194,6 +195,7 @@ public class GameplayTests : EngineTest
 		AssertControls(ui, false);
 		Assert.Equal("You Killed Innocent Civilian, Don't Do That Again", ui._levelfailAlert.text);
 		Assert.Equal("NonCivi", PlayerPrefs.GetString("SenderName"));
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log.ToString(), "Fail Method Is Called"));
 
 		Scenes.Click(ui.Retry_LevelFail);
 		AssertReloaded(ui, 1);

@@ -117,7 +117,7 @@ namespace SWS
 					// Each entry needs a CrocodileAI. This runs once per entry each frame, so a
 					// living entry later in the array pauses the spline again after a dead one
 					// resumed it.
-					if(lion.GetComponent<CrocodileAI>().LionLifetstate==LionStae.Dead)
+					if(lion.GetComponent<CrocodileAI>().LionLifetstate==LionStae.Dead || _HealthScript.dead==true)
 					{
 						
 						if(wait==false)
@@ -186,6 +186,7 @@ namespace SWS
 							// this one start moving.
 							dead=true;
 							_SplineMoveScript.Stop();
+							CancelInvoke();
 							LionLifetstate=LionStae.Dead;
 							
 							_LionAnimation.Play("death");
@@ -275,6 +276,7 @@ namespace SWS
 					
 					dead=true;
 					_SplineMoveScript.Stop();
+					CancelInvoke();
 					LionLifetstate=LionStae.Dead;
 					
 					_LionAnimation.Play("death");

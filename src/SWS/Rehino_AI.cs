@@ -75,7 +75,7 @@ public class Rehino_AI : MonoBehaviour
                 {
                     // Runs for each companion script every frame, and any companion not yet Dead
                     // pauses the spline in the else branch.
-                    if (script.LionLifetstate == LionStae.Dead)
+                    if (script.LionLifetstate == LionStae.Dead || _HealthScript.dead)
                     {
                         // wait makes RunNow schedule LionRunNow only once.
                         if(!wait)
@@ -119,15 +119,16 @@ public class Rehino_AI : MonoBehaviour
 
                         else if (_HealthScript.dead)
                         {
-                            // dead makes the death sequence run once, and WrapMode.Once keeps
-                            // "death" from looping.
+                            // dead makes the death sequence run once, and WrapMode.ClampForever holds
+                            // the last frame of "death".
                             if (!dead)
                             {
                                 dead = true;
                                 _SplineMoveScript.Stop();
+                                CancelInvoke();
                                 LionLifetstate = LionStae.Dead;
                                 _LionAnimation.Play("death");
-                                _LionAnimation["death"].wrapMode = WrapMode.Once;
+                                _LionAnimation["death"].wrapMode = WrapMode.ClampForever;
                                 head.GetComponent<Rigidbody>().isKinematic = true;
                             }
 
@@ -185,9 +186,10 @@ public class Rehino_AI : MonoBehaviour
                 {
                     dead = true;
                     _SplineMoveScript.Stop();
+                    CancelInvoke();
                     LionLifetstate = LionStae.Dead;
                     _LionAnimation.Play("death");
-                    _LionAnimation["death"].wrapMode = WrapMode.Once;
+                    _LionAnimation["death"].wrapMode = WrapMode.ClampForever;
                     head.GetComponent<Rigidbody>().isKinematic = true;
                 }
             }

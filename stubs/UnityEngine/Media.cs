@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Once = 1, ClampForever = 8 }
+	public enum WrapMode { ClampForever = 8 }
 
 	public sealed class AnimationState
 	{

@@ -202,6 +202,11 @@ namespace UnityEngine
 		{
 			EngineLoop.invokes.RemoveAll(i => i.target == this && i.methodName == methodName);
 		}
+
+		public void CancelInvoke()
+		{
+			EngineLoop.invokes.RemoveAll(i => i.target == this);
+		}
 	}
 
 	public enum HideFlags { HideAndDontSave = 13 }
